@@ -171,14 +171,14 @@ namespace DalbeRex.PPC.SliderList
         /// <param name="Item">Unterelement hat Sichtbarkeit geändert</param>
         protected void SubItem_OnVisibleChanged(IItem Item)
         {
-            // A child becoming visible only raises the count. CheckVisibility is called only when
-            // a child becomes hidden.
+            // The count follows the child, and CheckVisibility then hides the group when no child
+            // is visible and shows it again when one is.
             if (Item.Visible) visibleSubItemsCount++;
             else 
             { 
                 visibleSubItemsCount--; 
-                CheckVisibility();
             }
+            CheckVisibility();
         }
 
         /// <summary>
@@ -199,9 +199,9 @@ namespace DalbeRex.PPC.SliderList
             // 6 and Click does nothing.
             if (IconExpanded != null && IconCollapsed != null)
             {
-                myIcon = IconExpanded;
-                // While expanded, IconCollapsed is drawn; while collapsed, IconExpanded.
-                if (Expanded) myIcon = IconCollapsed;
+                myIcon = IconCollapsed;
+                // While expanded, IconExpanded is drawn; while collapsed, IconCollapsed.
+                if (Expanded) myIcon = IconExpanded;
                 int iconHeight = myIcon.Height;
                 IconWidth = myIcon.Width;
                 // The icon is centered vertically, and the same gap is used on the left. Example:

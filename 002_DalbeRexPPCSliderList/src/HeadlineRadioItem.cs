@@ -87,7 +87,7 @@ namespace DalbeRex.PPC.SliderList
                 string sHeadline = headlineText;
                 if (sHeadline == String.Empty) sHeadline = "(null)";
 
-                SizeF headSize = G.MeasureString(this.headlineText, this.headlineFont);
+                SizeF headSize = G.MeasureString(sHeadline, this.headlineFont);
 
                 hlTextRect = new RectangleF(2 * halfVPadding + w,
                                                       Top + 2,
