@@ -62,6 +62,11 @@ namespace Tests
             Form.Dispose();
         }
 
+        public static Rectangle TextRect(TextItem item)
+        {
+            return (Rectangle)typeof(TextItem).GetField("textRect", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(item);
+        }
+
         /// <summary>A bitmap in one colour but its top-left pixel, the transparent colour.</summary>
         public static Bitmap Filled(Color color, int width, int height)
         {
@@ -91,12 +96,6 @@ namespace Tests
         {
             Clicked = Position;
         }
-    }
-
-    class ProbeHeadlineRadioItem : HeadlineRadioItem
-    {
-        public ProbeHeadlineRadioItem(SliderList list) : base(list) { }
-        public Rectangle Body { get { return textRect; } }
     }
 
     public class SliderListTests
@@ -131,6 +130,12 @@ namespace Tests
                 Assert.Equal(new[] { 0 }, a.Tops);
                 Assert.Equal(new[] { 40 }, c.Tops);
 
+                // Removing the top row moves the top to the last row left.
+                list.TopIndex = 1;
+                list.RemoveItem(c);
+                host.Paint();
+                Assert.Equal(new[] { 0 }, a.Tops);
+
                 list.Clear();
                 Assert.Empty(list.Items);
             }
@@ -153,6 +158,9 @@ namespace Tests
                 Assert.Equal(240 - 16 - 1, rows[2].PaintedWidth);
                 Assert.Equal(Color.Red.ToArgb(), picture.GetPixel(100, 150).ToArgb());
                 Assert.Equal(Color.Blue.ToArgb(), picture.GetPixel(232, 95).ToArgb());
+                // A sixth of the height for each of the six rows, however often it is painted.
+                picture = host.Paint();
+                Assert.Equal(Color.Blue.ToArgb(), picture.GetPixel(232, 130).ToArgb());
                 Assert.Equal(Color.Red.ToArgb(), picture.GetPixel(232, 5).ToArgb());
 
                 host.List.IndicatorBitmap = Host.Filled(Color.Green, 8, 40);
@@ -175,6 +183,32 @@ namespace Tests
                 // pulled back down to the bottom edge.
                 Assert.InRange(rows[9].Tops.Single() + 60, 295, 300);
             }
+        }
+
+        [Fact]
+        public void DragPastAHiddenRowKeepsTheRowsBelowInPlace()
+        {
+            using (Host host = new Host())
+            {
+                Row[] rows = host.Rows(60, 60, 100, 60, 60, 60, 60, 60);
+                rows[2].Visible = false;
+                Touch.Drag(host.List, 100, 250, 100, 50, hold: true);
+                host.Paint();
+                Assert.Equal(new[] { -20 }, rows[4].Tops);
+                Touch.Drag(host.List, 100, 50, 100, 200, hold: true);
+                host.Paint();
+                Assert.Equal(new[] { 10 }, rows[1].Tops);
+                Assert.Equal(new[] { 70 }, rows[3].Tops);
+            }
+        }
+
+        [Fact]
+        public void DisposingTheListReleasesItsBuffers()
+        {
+            Host host = new Host();
+            Bitmap buffer = (Bitmap)typeof(SliderList).GetField("_CompleteImage", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(host.List);
+            host.Dispose();
+            Assert.Throws<ArgumentException>(() => buffer.Width);
         }
 
         [Fact]
@@ -205,7 +239,9 @@ namespace Tests
                 Assert.Equal(new Point(50, 130), rows[2].Clicked);
                 host.List.FocusedItem = rows[7];
                 Assert.Equal(7, host.List.TopIndex);
-                Assert.Equal(new IItem[] { rows[2], rows[7] }, focused);
+                host.List.FocusedItem = null;
+                Assert.Equal(7, host.List.TopIndex);
+                Assert.Equal(new IItem[] { rows[2], rows[7], null }, focused);
             }
         }
 
@@ -220,6 +256,8 @@ namespace Tests
                 Touch.Tap(list, 10, 100);
                 Assert.Same(rows[1], list.FocusedItem);
                 Touch.Tap(list, 10, 115);
+                Assert.Same(rows[2], list.FocusedItem);
+                Touch.Tap(list, 10, 110);
                 Assert.Same(rows[2], list.FocusedItem);
                 Touch.Tap(list, 10, 140);
                 Assert.Same(rows[3], list.FocusedItem);
@@ -398,8 +436,11 @@ namespace Tests
                 RadioGroupItem group = host.Add(host.Label(new RadioGroupItem(host.List, host.List.Items), "Choose"));
                 RadioItem[] radios = Enumerable.Range(0, 3).Select(i => host.Label(new RadioItem(host.List), "Choice " + i)).ToArray();
                 radios[0].Checked = true;
+                radios[0].IconChecked = radios[0].IconUnchecked = new Bitmap(24, 24);
                 foreach (RadioItem radio in radios) group.AddSubItem(radio);
                 host.Paint();
+                // The text after the icon still ends inside the row.
+                Assert.Equal(236, Host.TextRect(radios[0]).Right);
                 Touch.Tap(host.List, 120, 210);
                 Assert.Equal(new[] { false, false, true }, radios.Select(r => r.Checked));
                 Touch.Tap(host.List, 120, 150);
@@ -412,9 +453,9 @@ namespace Tests
         {
             using (Host host = new Host())
             {
-                ProbeHeadlineRadioItem[] items = new[] { "", "Headline" }.Select(text =>
+                HeadlineRadioItem[] items = new[] { "", "Headline" }.Select(text =>
                 {
-                    ProbeHeadlineRadioItem item = host.Add(host.Label(new ProbeHeadlineRadioItem(host.List), "Body"));
+                    HeadlineRadioItem item = host.Add(host.Label(new HeadlineRadioItem(host.List), "Body"));
                     item.HeadlineText = text;
                     item.HeadlineFont = host.Form.Font;
                     item.HeadlineColor = Color.Navy;
@@ -423,7 +464,7 @@ namespace Tests
                 List<bool> checks = new List<bool>();
                 items[0].OnItemChecked += (i, c) => checks.Add(c);
                 host.Paint();
-                Assert.Equal(items[1].Body.Y - 60, items[0].Body.Y);
+                Assert.Equal(Host.TextRect(items[1]).Y - 60, Host.TextRect(items[0]).Y);
                 Touch.Tap(host.List, 120, 30);
                 Assert.True(items[0].Checked);
                 Assert.Equal(new[] { true }, checks);

@@ -24,10 +24,12 @@ namespace Tests
             Drag(control, x, y, x, y);
         }
 
-        public static void Drag(Control control, int x, int y, int toX, int toY)
+        /// <summary>With hold the finger rests before it lifts, so the list does not glide on.</summary>
+        public static void Drag(Control control, int x, int y, int toX, int toY, bool hold = false)
         {
             Send(control, "OnMouseDown", x, y);
             if (toX != x || toY != y) Send(control, "OnMouseMove", toX, toY);
+            if (hold) Send(control, "OnMouseMove", toX, toY);
             Send(control, "OnMouseUp", toX, toY);
         }
     }

@@ -32,6 +32,9 @@ namespace DalbeRex.PPC.SliderList
         [DllImport("coredll")]
         public static extern IntPtr SelectObject(IntPtr hDC, IntPtr hObject);
 
+        [DllImport("coredll")]
+        public static extern bool DeleteObject(IntPtr hObject);
+
         /// <summary>
         /// This matches the Win32 RECT layout: four ints in left, top, right, bottom order.
         /// DrawText writes through this struct by reference, so the field order must not change.
@@ -86,6 +89,8 @@ namespace DalbeRex.PPC.SliderList
          // The previously selected object is put back before the device context goes back to
          // Graphics.
          SelectObject(hdc, oldobj);
+         // ToHfont creates a new native font on every call, so it is deleted once deselected.
+         DeleteObject(fnt);
          
          // GetHdc holds the Graphics until this call, so nothing may be drawn through gr between
          // the two calls.

@@ -163,7 +163,7 @@ namespace DalbeRex.PPC.SliderList
             // them. With CheckOnCompleteItem set, a tap anywhere else on the row toggles. The
             // Checked setter does not redraw, so the toggle calls Invalidate before raising
             // OnItemChecked with the new value.
-            if (ThumbRect.Contains(Position)) { if (onThumbnailClicked != null) onThumbnailClicked(this); }
+            if (Thumbnail != null && ThumbRect.Contains(Position)) { if (onThumbnailClicked != null) onThumbnailClicked(this); }
             else if (CheckOnCompleteItem || CheckRect.Contains(Position)) { Checked = !Checked; if (sliderList != null) sliderList.Invalidate(); if (onItemChecked != null) onItemChecked(this, Checked); }
         }
     }

@@ -17,6 +17,8 @@ namespace DalbeRex.PPC.SliderList
 			get { return this.control; }
 			set 
 			{
+				// A control that is replaced leaves the list.
+				if (this.control != null) this.control.Parent = null;
 				this.control = value;
 				if (this.control != null)
 				{

@@ -212,7 +212,7 @@ namespace DalbeRex.PPC.SliderList
 
             // textRect is set before base.Paint so that TextItem treats it as fixed and keeps the
             // group's height.
-            textRect = new Rectangle(2 * LeftMargin + IconWidth, Top + 4, Width - 3, height - 9);
+            textRect = new Rectangle(2 * LeftMargin + IconWidth, Top + 4, Width - 2 * LeftMargin - IconWidth - 3, height - 9);
             base.Paint(G, Top, Width);
 
             if (myIcon != null) G.DrawImageTransparent(myIcon, IconRect);

@@ -220,7 +220,7 @@ namespace DalbeRex.PPC.SliderList
             // with width -1, so Contains is false until a paint has set them. With
             // CheckOnCompleteItem set, a tap anywhere else toggles; the toggle invalidates and
             // then raises OnItemChecked with the new value.
-            if (ThumbRect.Contains(Position)) { if (onThumbnailClicked != null) onThumbnailClicked(this); }
+            if (Thumbnail != null && ThumbRect.Contains(Position)) { if (onThumbnailClicked != null) onThumbnailClicked(this); }
             else if (CheckOnCompleteItem || CheckRect.Contains(Position)) { Checked = !Checked; if (sliderList != null) sliderList.Invalidate(); if (onItemChecked != null) onItemChecked(this, Checked); }
         }
     }

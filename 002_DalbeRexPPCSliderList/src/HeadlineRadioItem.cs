@@ -91,19 +91,19 @@ namespace DalbeRex.PPC.SliderList
 
                 hlTextRect = new RectangleF(2 * halfVPadding + w,
                                                       Top + 2,
-                                                      (float)Width - 3,
+                                                      (float)Width - 2 * halfVPadding - w - 3,
                                                       (float)height - 9);
 
                 this.textRect = new Rectangle(2 * halfVPadding + w,
                                                 Top + (int)headSize.Height - 3,
-                                                Width - 3,
+                                                Width - 2 * halfVPadding - w - 3,
                                                 base.height - 9);
             }
             else
             {
                 this.textRect = new Rectangle(2 * halfVPadding + w,
                                                 Top + 4,
-                                                Width - 3,
+                                                Width - 2 * halfVPadding - w - 3,
                                                 base.height - 9);
             }
 

@@ -75,7 +75,7 @@ namespace DalbeRex.PPC.SliderList
             // Until a paint with an image sets them, both rects have width -1 and contain no
             // point, so such clicks do nothing. A hit on the thumbnail takes precedence over the
             // show-more icon.
-            if (ThumbRect.Contains(Position))
+            if (Thumbnail != null && ThumbRect.Contains(Position))
             {
                 // With no subscriber, a thumbnail click stops here and does not open the children.
                 if (OnThumbnailClicked == null) { return; }

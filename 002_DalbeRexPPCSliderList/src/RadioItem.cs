@@ -88,9 +88,9 @@ namespace DalbeRex.PPC.SliderList
                 CheckRect = new Rectangle(LeftMargin, Top + LeftMargin, myIcon.Width, myIcon.Height);
             }
 
-            // The text starts after the icon and its gaps. Setting textRect before base.Paint
-            // makes TextItem keep the row height.
-            textRect = new Rectangle(2 * LeftMargin + IconWidth, Top + 4, Width - 3, height - 9);
+            // The text starts after the icon and its gaps and ends 3 before the right edge. Setting
+            // textRect before base.Paint makes TextItem keep the row height.
+            textRect = new Rectangle(2 * LeftMargin + IconWidth, Top + 4, Width - 2 * LeftMargin - IconWidth - 3, height - 9);
             base.Paint(G, Top, Width);
 
             // The icon is drawn last so that it lies over the background and the text.

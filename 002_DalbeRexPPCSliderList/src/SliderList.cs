@@ -85,6 +85,7 @@ doDispose();
 }
 protected override void Dispose(bool disposing) {
 		if(disposing && components!=null) components.Dispose();
+		if(disposing) doDispose();
 		base.Dispose(disposing);
 }
 private void constructImage() {
@@ -175,6 +176,7 @@ private void RenewInnerVariables() {
 				return;
 		}
 		count=_Items.Count;
+		if(_TopIndex >= count) { _TopIndex=Math.Max(count - 1, 0); FirstIndexY=0; }
 		bool temp=false;
 		TopIndexX=0;
 		visibleCount=0;
@@ -243,7 +245,6 @@ private void RenderSliderItems() {
 			if(i.Visible) {
 				i.Paint(GC,TopIndexY,this.Width-iEdgeRight-1);
 				TopIndexY+=i.Height;
-				visibleCount++;
 			}
 			a++;
 			ask=(TopIndexY < this.Height && a < count);
@@ -500,7 +501,10 @@ private void Slide(int Value) {
 						FirstIndexY+=temp.Height;
 						_TopIndex ++;
 						if(_IsVirtualMode) temp=OnGetItem(_TopIndex); else temp=_Items[_TopIndex];
-						while(!temp.Visible && _TopIndex < count - 1) _TopIndex ++;
+						while(!temp.Visible && _TopIndex < count - 1) {
+								_TopIndex ++;
+								if(_IsVirtualMode) temp=OnGetItem(_TopIndex); else temp=_Items[_TopIndex];
+						}
 				}
 			}
 		} else {
@@ -511,7 +515,15 @@ private void Slide(int Value) {
 						if(_IsVirtualMode) previous=OnGetItem(_TopIndex-1); else previous=_Items[_TopIndex-1];
 						FirstIndexY-=previous.Height;
 						_TopIndex--;
-						while(!current.Visible && _TopIndex > 0) _TopIndex --;
+						// A hidden row takes no room, so its height is given back and the next row up
+						// becomes the top.
+						while(!previous.Visible) {
+								FirstIndexY+=previous.Height;
+								if(_TopIndex == 0) break;
+								_TopIndex --;
+								if(_IsVirtualMode) previous=OnGetItem(_TopIndex); else previous=_Items[_TopIndex];
+								FirstIndexY-=previous.Height;
+						}
 				}
 		}
 		this.Invalidate();
@@ -519,7 +531,9 @@ private void Slide(int Value) {
 }
 public void ScrollInView(IItem Item) {
 		if(_IsVirtualMode) throw new Exception("Cannot modify a virtual mod control");
-    _TopIndex=_Items.IndexOf(Item);
+    int index=_Items.IndexOf(Item);
+    if(index < 0) return;
+    _TopIndex=index;
     FirstIndexY=0;
     SlideValue=0;
     Render();
@@ -533,7 +547,7 @@ private void OnMouseUp1(int x,int y) {
 		int nextRendering=FirstIndexY + item.Height;
 		// Hit test: adds item heights from the top item until passing y, stopping at the last
 		// item.
-		while(nextRendering < y) {
+		while(nextRendering <= y) {
 				if(i>=count-1)break;
 				i++;
 				if(_IsVirtualMode) item=OnGetItem(i); else item=_Items[i];

@@ -1,8 +1,9 @@
 /*
- * Stand-in for coredll, the handheld's system library, for running under Mono: only SelectObject
- * and DrawText, the two calls BaseItem.MeasureStringEx makes. Under Mono, Graphics.GetHdc()
- * hands over the GDI+ graphics and Font.ToHfont() the GDI+ font, so the text is measured by
- * libgdiplus. DrawText only measures, as with DT_CALCRECT | DT_WORDBREAK: it draws nothing.
+ * Stand-in for coredll, the handheld's system library, for running under Mono: only SelectObject,
+ * DrawText and DeleteObject, the calls BaseItem.MeasureStringEx makes. Under Mono,
+ * Graphics.GetHdc() hands over the GDI+ graphics and Font.ToHfont() the GDI+ font, so the text is
+ * measured by libgdiplus. DrawText only measures, as with DT_CALCRECT | DT_WORDBREAK: it draws
+ * nothing.
  */
 #include <math.h>
 #include <stdint.h>
@@ -79,4 +80,13 @@ int DrawText(void *hdc, const char *text, int count, RECT *rect, unsigned int fo
     rect->right = rect->left + (int)ceilf(box.Width);
     rect->bottom = rect->top + (int)ceilf(box.Height);
     return rect->bottom - rect->top;
+}
+
+/* The font that ToHfont hands over under Mono is the Font's own and is freed with it, so deleting
+ * only forgets it wherever it is still selected. */
+int DeleteObject(void *object)
+{
+    for (int i = 0; i < MAX_SELECTIONS; i++)
+        if (selected_object[i] == object) selected_object[i] = NULL;
+    return 1;
 }
