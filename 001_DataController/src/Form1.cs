@@ -66,7 +66,8 @@ namespace DataController
 			{
 				// If this key is missing, OpenSubKey returns null and the call throws. The catch
 				// then shows the message, and the header and notes below are still added.
-				string[] registry = Registry.LocalMachine.OpenSubKey(ProvidersClass).GetSubKeyNames();
+				string[] registry;
+				using (RegistryKey providers = Registry.LocalMachine.OpenSubKey(ProvidersClass)) registry = providers.GetSubKeyNames();
 				string connstr;
 				bool connstate;
 				foreach (string s in registry)
@@ -74,7 +75,7 @@ namespace DataController
 					connstr = ProvidersClass + @"\" + s;
 					// A stored 1 makes the toggle on and 0 makes it off. If the value is absent,
 					// GetValue returns null, which Convert.ToBoolean turns into false.
-					connstate = Convert.ToBoolean(Registry.LocalMachine.OpenSubKey(connstr).GetValue("Enabled"));
+					using (RegistryKey connection = Registry.LocalMachine.OpenSubKey(connstr)) connstate = Convert.ToBoolean(connection.GetValue("Enabled"));
 					
 					DalbeRex.PPC.SliderList.CheckItem ChkItem;
 					
@@ -136,13 +137,13 @@ namespace DataController
 				// OpenSubKey opens the key read-only unless the second argument is true, so
 				// SetValue needs it. The flag is stored as 1 or 0 to match what InitItems reads
 				// back.
-				Registry.LocalMachine.OpenSubKey(connstr, true).SetValue("Enabled", 1);
+				using (RegistryKey connection = Registry.LocalMachine.OpenSubKey(connstr, true)) connection.SetValue("Enabled", 1);
 				
 
 			}
 			else
 			{
-				Registry.LocalMachine.OpenSubKey(connstr, true).SetValue("Enabled", 0);
+				using (RegistryKey connection = Registry.LocalMachine.OpenSubKey(connstr, true)) connection.SetValue("Enabled", 0);
 			}
 
 		}
