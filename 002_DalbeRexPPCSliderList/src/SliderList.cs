@@ -509,8 +509,6 @@ private void Slide(int Value) {
 			}
 		} else {
 				while(_TopIndex > 0 && FirstIndexY > 0) {
-						IItem current=null;
-						if(_IsVirtualMode) current=OnGetItem(_TopIndex); else current=_Items[_TopIndex];
 						IItem previous=null;
 						if(_IsVirtualMode) previous=OnGetItem(_TopIndex-1); else previous=_Items[_TopIndex-1];
 						FirstIndexY-=previous.Height;
