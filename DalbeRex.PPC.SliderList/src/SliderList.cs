@@ -27,15 +27,15 @@ private List<Slot> _TreeSlot=new List<Slot>();
 private volatile int LastHeight=-1;
 Graphics GC;
 int HeightVisible;
-int TopIndexY;
-int TopIndexX;
+int ItemsBottomY;
+int TotalHeight;
 int FirstIndexY;
-int TouchMe;
-int TouchY;
-int TouchLastY;
+int TouchCurrentY;
+int TouchStartX;
+int TouchStartY;
 int SlideValue;
 bool InSlide;
-bool IsValid;
+bool InIndicatorDrag;
 bool InTransition;
 Brush br;
 Rectangle rctIndicator;
@@ -75,7 +75,7 @@ InitializeComponent();
 constructImage();
 _TopIndex=0;
 FirstIndexY=0;
-TopIndexY=0;
+ItemsBottomY=0;
 }
 // Declare finalizer
 ~SliderList() {
@@ -162,7 +162,7 @@ public void Clear() {
     count=_Items.Count;
 		_TopIndex=0;
 		FirstIndexY=0;
-		TopIndexY=0;
+		ItemsBottomY=0;
 		RenewInnerVariables();
 		Render();
 }
@@ -171,27 +171,27 @@ private void RenewInnerVariables() {
 		if(_IsVirtualMode) {
 				// In virtual mode the callback supplies the item count, total height and visible
 				// count.
-				OnGetMaxHeight(ref count,ref TopIndexX, ref visibleCount);
-				HeightVisible=TopIndexX > LastHeight ? LastHeight : TopIndexX;
+				OnGetMaxHeight(ref count,ref TotalHeight, ref visibleCount);
+				HeightVisible=TotalHeight > LastHeight ? LastHeight : TotalHeight;
 				return;
 		}
 		count=_Items.Count;
 		if(_TopIndex >= count) { _TopIndex=Math.Max(count - 1, 0); FirstIndexY=0; }
-		bool temp=false;
-		TopIndexX=0;
+		bool overflow=false;
+		TotalHeight=0;
 		visibleCount=0;
     
-		// TopIndexX becomes the total height of visible items and HeightVisible is that total
+		// TotalHeight becomes the total height of visible items and HeightVisible is that total
 		// capped at the control height. Five items of 50 in a 300 high control give 250.
 		for(int c=0; c < count; c ++) {
 			if(_Items[c].Visible) {
-				TopIndexX+=_Items[c].Height;
-				temp=TopIndexX > LastHeight;
+				TotalHeight+=_Items[c].Height;
+				overflow=TotalHeight > LastHeight;
 				visibleCount ++;
 			}
 		}
-		if(!temp) {
-			HeightVisible=TopIndexX;
+		if(!overflow) {
+			HeightVisible=TotalHeight;
 		} else {
 			HeightVisible=LastHeight;
 		}
@@ -228,9 +228,9 @@ private void RenderSliderItems() {
     if (ConstantTable.GetFlag(48)) {
 		if(_CompleteImage==null) return;
 		if(count==0) return;
-		bool ask=true;
-		TopIndexY=FirstIndexY;
-		int a=TopIndex;
+		bool more=true;
+		ItemsBottomY=FirstIndexY;
+		int index=TopIndex;
     
 		int iEdgeRight=0;
 		if(ShowIndicatorPar) {
@@ -239,15 +239,15 @@ private void RenderSliderItems() {
 				iEdgeRight=this.Width/15;
 				if(_IndicatorBitmap!=null) iEdgeRight=_IndicatorBitmap.Width;
 		}
-		while(ask) {
+		while(more) {
 			IItem i=null;
-			if(_IsVirtualMode) i=OnGetItem(a); else i=_Items[a];
+			if(_IsVirtualMode) i=OnGetItem(index); else i=_Items[index];
 			if(i.Visible) {
-				i.Paint(GC,TopIndexY,this.Width-iEdgeRight-1);
-				TopIndexY+=i.Height;
+				i.Paint(GC,ItemsBottomY,this.Width-iEdgeRight-1);
+				ItemsBottomY+=i.Height;
 			}
-			a++;
-			ask=(TopIndexY < this.Height && a < count);
+			index++;
+			more=(ItemsBottomY < this.Height && index < count);
 		}
 		if(ShowIndicatorPar) {
 			if(_IndicatorBitmap==null) {
@@ -271,31 +271,30 @@ private void RenderSliderItems() {
 }
 protected override void OnMouseDown(System.Windows.Forms.MouseEventArgs e) {
 		InSlide=false;
-		IsValid=false;
+		InIndicatorDrag=false;
 		if(e.Button == MouseButtons.Left) {
-    	// TouchMe tracks the latest Y for moves, TouchY keeps the start X for swipe checks, and
-    	// TouchLastY keeps the start Y for tap checks.
-    	TouchMe=e.Y;
-    	TouchY=e.X;
-    	TouchLastY=e.Y;
+    	// The start X is kept for swipe checks and the start Y for tap checks.
+    	TouchCurrentY=e.Y;
+    	TouchStartX=e.X;
+    	TouchStartY=e.Y;
 	    SlideValue=0;
-			IsValid=rctIndicator.Contains(e.X,e.Y);
+			InIndicatorDrag=rctIndicator.Contains(e.X,e.Y);
 		}
 		base.OnMouseDown(e);
 }
 protected override void OnMouseMove(System.Windows.Forms.MouseEventArgs e) {
 		if(e.Button == MouseButtons.Left) {
-			if(IsValid) {
+			if(InIndicatorDrag) {
 				// Indicator drag scales finger movement by total content height over control
 				// height. With content 1200 and height 300, a 10 pixel move slides 10*1200/300 =
 				// 40.
-				int newHeight=TouchMe-e.Y;
-				TouchMe=e.Y;
-				Slide(newHeight*TopIndexX/this.Height);
+				int moved=TouchCurrentY-e.Y;
+				TouchCurrentY=e.Y;
+				Slide(moved*TotalHeight/this.Height);
 			} else {
-				SlideValue=e.Y - TouchMe;
+				SlideValue=e.Y - TouchCurrentY;
 				Slide(SlideValue);
-				TouchMe=e.Y;
+				TouchCurrentY=e.Y;
 			}
 		}
 		base.OnMouseMove(e);
@@ -303,26 +302,26 @@ protected override void OnMouseMove(System.Windows.Forms.MouseEventArgs e) {
 protected override void OnMouseUp(System.Windows.Forms.MouseEventArgs e) {
       if (ConstantTable.GetFlag(52)) {
     if(e.Button == MouseButtons.Left) {
-			if(IsValid) {
-				IsValid=false;
-				OnMouseUp2();
+			if(InIndicatorDrag) {
+				InIndicatorDrag=false;
+				OnMouseUpSlide();
 			} else {
-					bool ask=false;
+					bool swiped=false;
 					// A sideways swipe longer than a third of the width changes level: leftward
 					// opens the children, rightward returns to the parent if one is stacked. With
 					// width 240 the threshold is 80 pixels.
-					if(TouchY - e.X > this.Width / 3) {
+					if(TouchStartX - e.X > this.Width / 3) {
 						SlideToChildren();
-						ask=true;
+						swiped=true;
 					}
-					if(e.X - TouchY > this.Width / 3 && _TreeSlot.Count > 0) {
+					if(e.X - TouchStartX > this.Width / 3 && _TreeSlot.Count > 0) {
 						SlideToParent();
-						ask=true;
+						swiped=true;
 					}
-					if(!ask) {
-						if(SlideValue != 0) OnMouseUp2();
+					if(!swiped) {
+						if(SlideValue != 0) OnMouseUpSlide();
 						// A release within 15 pixels of the touch-down height counts as a tap.
-						if(AbsValue(TouchLastY - e.Y) < 15) OnMouseUp1(e.X, e.Y);
+						if(AbsValue(TouchStartY - e.Y) < 15) OnMouseUpTap(e.X, e.Y);
 					}
 			}
     }
@@ -332,43 +331,43 @@ protected override void OnMouseUp(System.Windows.Forms.MouseEventArgs e) {
 public void SlideToChildren() {
 		if(FocusedItem != null && FocusedItem.ChildItems != null) {
 				InSlide=false;
-				IsValid=false;
+				InIndicatorDrag=false;
 				SlideValue=0;
 				bool Cancel=false;
 				if(OnBeforeSlideToChildren!=null) OnBeforeSlideToChildren(ref Cancel);
 				if(Cancel) return;
-				doAnimationBefore1();
-				doAnimationAfter1();
+				doAnimationBeforeChildren();
+				doAnimationAfterChildren();
 				if(OnAfterSlideToChildren!=null) OnAfterSlideToChildren();
 		}
 }
 public void SlideToParent() {
 		InSlide=false;
-		IsValid=false;
+		InIndicatorDrag=false;
 		SlideValue=0;
 		bool Cancel=false;
 		if(OnBeforeSlideToParent!=null) OnBeforeSlideToParent(ref Cancel);
 		if(Cancel) return;
-		doAnimationBefore2();
-		doAnimationAfter2();
+		doAnimationBeforeParent();
+		doAnimationAfterParent();
 		if(OnAfterSlideToParent!=null) OnAfterSlideToParent();
 }
-private void doAnimationAfter2() {
+private void doAnimationAfterParent() {
     if (ConstantTable.GetFlag(56)) {
 		InTransition=true;
 		GC.Clear(this.BackColor);
 			RenderSliderItems();
 			Graphics overlay=Graphics.FromImage(_IncompleteImage);
 			overlay.DrawImage(_CompleteImage,0,0);
-			int nsi=0;
+			int offset=0;
 			int add=1;
-			while(nsi < _CompleteImage.Width) {
-				nsi+=add;
-				if(nsi < _CompleteImage.Width / 2) add ++;
+			while(offset < _CompleteImage.Width) {
+				offset+=add;
+				if(offset < _CompleteImage.Width / 2) add ++;
 				else if(add > 1) add--;
-				if(nsi > _CompleteImage.Width) nsi=_CompleteImage.Width;
-				GC.DrawImage(_IncompleteImage,nsi-_CompleteImage.Width,0);
-				GC.DrawImage(_TransitionImage,nsi,0);
+				if(offset > _CompleteImage.Width) offset=_CompleteImage.Width;
+				GC.DrawImage(_IncompleteImage,offset-_CompleteImage.Width,0);
+				GC.DrawImage(_TransitionImage,offset,0);
 				this.Invalidate();
 				Application.DoEvents();
 			}
@@ -377,7 +376,7 @@ private void doAnimationAfter2() {
 		this.Invalidate();
     }
 }
-private void doAnimationAfter1() {
+private void doAnimationAfterChildren() {
    if (ConstantTable.GetFlag(60)) {
 		InTransition=true;
 		GC.Clear(this.BackColor);
@@ -389,15 +388,15 @@ private void doAnimationAfter1() {
 		// The old picture (_TransitionImage) leaves to the left while the new one comes in from
 		// the right. The step grows until halfway and then shrinks, and the clamp makes the last
 		// frame land exactly at zero.
-		int nsi=_CompleteImage.Width;
+		int offset=_CompleteImage.Width;
 		int add=1;
-		while(nsi > 0) {
-			nsi-=add;
-			if(nsi > _CompleteImage.Width / 2) add ++;
+		while(offset > 0) {
+			offset-=add;
+			if(offset > _CompleteImage.Width / 2) add ++;
 			else if(add > 1) add--;
-			if(nsi < 0) nsi=0;
-			GC.DrawImage(_TransitionImage,nsi-_CompleteImage.Width,0);
-			GC.DrawImage(_IncompleteImage,nsi,0);
+			if(offset < 0) offset=0;
+			GC.DrawImage(_TransitionImage,offset-_CompleteImage.Width,0);
+			GC.DrawImage(_IncompleteImage,offset,0);
 			this.Invalidate();
 			Application.DoEvents();
 		}
@@ -410,40 +409,40 @@ private void doAnimationAfter1() {
 /// Captures the current screen and pushes the scroll position and focused index, so SlideToParent
 /// can restore them.
 /// </summary>
-private void doAnimationBefore1() {
+private void doAnimationBeforeChildren() {
    if (ConstantTable.GetFlag(64)) return;
 		Graphics overlay=Graphics.FromImage(_TransitionImage);
 		overlay.DrawImage(_CompleteImage,0,0);
 		overlay.Dispose();
-		Slot Sot=new Slot();
-		Sot.TopIndexY=TopIndexY;
-		Sot.FirstIndexY=FirstIndexY;
-		Sot.TopIndex=_TopIndex;
-		Sot.Items=_Items;
-		if(_IsVirtualMode) Sot.FocusedIndex=OnGetIndexOf(_FocusedItem); else Sot.FocusedIndex=_Items.IndexOf(_FocusedItem);
-		_TreeSlot.Add(Sot);
+		Slot slot=new Slot();
+		slot.ItemsBottomY=ItemsBottomY;
+		slot.FirstIndexY=FirstIndexY;
+		slot.TopIndex=_TopIndex;
+		slot.Items=_Items;
+		if(_IsVirtualMode) slot.FocusedIndex=OnGetIndexOf(_FocusedItem); else slot.FocusedIndex=_Items.IndexOf(_FocusedItem);
+		_TreeSlot.Add(slot);
 		_Items=_FocusedItem.ChildItems;
 		_TopIndex=0;
 		FirstIndexY=0;
-		TopIndexY=0;
+		ItemsBottomY=0;
 		RenewInnerVariables();
 		_FocusedItem=null;
 		if(OnItemFocused!=null)OnItemFocused(_FocusedItem);
 }
-private void doAnimationBefore2() {
+private void doAnimationBeforeParent() {
   if (ConstantTable.GetFlag(68) && _TreeSlot.Count > 0) {
 		Graphics overlay=Graphics.FromImage(_TransitionImage);
 		overlay.DrawImage(_CompleteImage,0,0);
 		overlay.Dispose();
 		// The last pushed Slot is the direct parent; it is removed once restored.
-		Slot Sot=_TreeSlot[_TreeSlot.Count - 1];
-		TopIndexY=Sot.TopIndexY;
-		FirstIndexY=Sot.FirstIndexY;
-		_TopIndex=Sot.TopIndex;
-		if(!_IsVirtualMode) _FocusedItem=Sot.Items[Sot.FocusedIndex]; else _FocusedItem=OnGetItem(Sot.FocusedIndex);
-		_Items=Sot.Items;
+		Slot slot=_TreeSlot[_TreeSlot.Count - 1];
+		ItemsBottomY=slot.ItemsBottomY;
+		FirstIndexY=slot.FirstIndexY;
+		_TopIndex=slot.TopIndex;
+		if(!_IsVirtualMode) _FocusedItem=slot.Items[slot.FocusedIndex]; else _FocusedItem=OnGetItem(slot.FocusedIndex);
+		_Items=slot.Items;
 		RenewInnerVariables();
-		_TreeSlot.Remove(Sot);
+		_TreeSlot.Remove(slot);
 		if(OnItemFocused!=null) OnItemFocused(_FocusedItem);
   }
 }
@@ -452,7 +451,7 @@ private void doAnimationBefore2() {
 /// ... 2, 1, 0 and stops. DoEvents lets the frames paint, and a new touch zeroes SlideValue, which
 /// ends the loop.
 /// </summary>
-private void OnMouseUp2() {
+private void OnMouseUpSlide() {
      if (ConstantTable.GetFlag(72)) {
     InSlide=true;
 		while(InSlide) {
@@ -463,19 +462,19 @@ private void OnMouseUp2() {
 		}
 		// Closes a gap above the first item with halving steps taken from the first gap only, so a
 		// gap of 40 moves 20+10+5+2+1 = 38.
-		int add=(int)(FirstIndexY / 2);
+		int add=FirstIndexY / 2;
 		while(add != 0 && FirstIndexY > 0) {
 				Slide(-add);
 				Application.DoEvents();
-				add=(int)(add / 2);
+				add=add / 2;
 		}
-		// TopIndexY is the bottom of the last painted item, so this pulls content down when it
+		// ItemsBottomY is the bottom of the last painted item, so this pulls content down when it
 		// ends above HeightVisible.
-		add=(int)((HeightVisible - TopIndexY) / 2);
-		while(add != 0 && TopIndexY < HeightVisible) {
+		add=(HeightVisible - ItemsBottomY) / 2;
+		while(add != 0 && ItemsBottomY < HeightVisible) {
 				Slide(add);
 				Application.DoEvents();
-				add=(int)(add / 2);
+				add=add / 2;
 		}
     }
 }
@@ -495,15 +494,15 @@ private void Slide(int Value) {
 		FirstIndexY+=Value;
 		if(Value<0) {
 			if(count > 0) {
-				IItem temp=null;
-				if(_IsVirtualMode) temp=OnGetItem(_TopIndex); else temp=_Items[_TopIndex];
-				while(_TopIndex < count - 1 && FirstIndexY+temp.Height < 0) {
-						FirstIndexY+=temp.Height;
+				IItem top=null;
+				if(_IsVirtualMode) top=OnGetItem(_TopIndex); else top=_Items[_TopIndex];
+				while(_TopIndex < count - 1 && FirstIndexY+top.Height < 0) {
+						FirstIndexY+=top.Height;
 						_TopIndex ++;
-						if(_IsVirtualMode) temp=OnGetItem(_TopIndex); else temp=_Items[_TopIndex];
-						while(!temp.Visible && _TopIndex < count - 1) {
+						if(_IsVirtualMode) top=OnGetItem(_TopIndex); else top=_Items[_TopIndex];
+						while(!top.Visible && _TopIndex < count - 1) {
 								_TopIndex ++;
-								if(_IsVirtualMode) temp=OnGetItem(_TopIndex); else temp=_Items[_TopIndex];
+								if(_IsVirtualMode) top=OnGetItem(_TopIndex); else top=_Items[_TopIndex];
 						}
 				}
 			}
@@ -536,7 +535,7 @@ public void ScrollInView(IItem Item) {
     SlideValue=0;
     Render();
 }
-private void OnMouseUp1(int x,int y) {
+private void OnMouseUpTap(int x,int y) {
     if (ConstantTable.GetFlag(80)) {
 		if(count==0) return;
 		int i=TopIndex;
@@ -585,7 +584,7 @@ public void StartVirtualMode() {
 		_IsVirtualMode=true;
 		_TopIndex=0;
 		FirstIndexY=0;
-		TopIndexY=0;
+		ItemsBottomY=0;
 		RenewInnerVariables();
 		Render();
 }
@@ -593,7 +592,7 @@ private delegate void RenderInvoker();
 private class Slot {
 public int FirstIndexY;
 public int TopIndex;
-public int TopIndexY;
+public int ItemsBottomY;
 public int FocusedIndex;
 public List<IItem> Items;
 }
