@@ -24,7 +24,7 @@ namespace DalbeRex.PPC.SliderList
 				{
 					// The control becomes a child of the list and is raised above it, so it covers
 					// the painted row.
-					this.control.Parent = (Control)this.sliderList;
+					this.control.Parent = this.sliderList;
 					this.control.BringToFront();
 				}
 			}

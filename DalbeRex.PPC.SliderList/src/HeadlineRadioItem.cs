@@ -1,7 +1,6 @@
 namespace DalbeRex.PPC.SliderList
 {
 	using System;
-	using System.Windows.Forms;
 	using System.Drawing;
     
     using Microsoft.Drawing;
@@ -91,8 +90,8 @@ namespace DalbeRex.PPC.SliderList
 
                 hlTextRect = new RectangleF(2 * halfVPadding + w,
                                                       Top + 2,
-                                                      (float)Width - 2 * halfVPadding - w - 3,
-                                                      (float)height - 9);
+                                                      Width - 2 * halfVPadding - w - 3,
+                                                      height - 9);
 
                 this.textRect = new Rectangle(2 * halfVPadding + w,
                                                 Top + (int)headSize.Height - 3,
@@ -132,7 +131,7 @@ namespace DalbeRex.PPC.SliderList
             Checked = true;
 
             // Repaint the list so the checked icon shows.
-            if (sliderList != null) ((Control)sliderList).Invalidate();
+            if (sliderList != null) sliderList.Invalidate();
 
             if (OnItemChecked != null) OnItemChecked(this, Checked);
         }

@@ -46,7 +46,7 @@ namespace DalbeRex.PPC.SliderList
                     if (Picture.Width < Width)
                         Left = (Width - Picture.Width) / 2;
                     else
-                        mheight = ((int)((float)Picture.Height * ((float)Width / (float)Picture.Width)));
+                        mheight = (int)(Picture.Height * ((float)Width / Picture.Width));
 
                     G.DrawImage(picture, new Rectangle(Left, Top, Width - (2 * Left), mheight), new Rectangle(0, 0, Picture.Width, Picture.Height), GraphicsUnit.Pixel);
 
