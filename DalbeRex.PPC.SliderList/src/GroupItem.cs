@@ -257,10 +257,10 @@ namespace DalbeRex.PPC.SliderList
                 foreach (IItem i in subItems) sliderList.RemoveItem(i);
             else
             {
-                int tmp = sliderList.IndexOf(this); // Index dieses items ermitteln
+                int index = sliderList.IndexOf(this); // Index dieses items ermitteln
                 // The offset i + 1 places the children in order directly below the group. This
                 // needs the group to be in the list.
-                for (int i = 0; i < subItems.Count; i++) sliderList.InsertItem(tmp + i + 1, subItems[i]); // In nach dem Item einfügen
+                for (int i = 0; i < subItems.Count; i++) sliderList.InsertItem(index + i + 1, subItems[i]); // In nach dem Item einfügen
             }
             sliderList.EndUpdate();
         }

@@ -98,11 +98,11 @@ namespace DalbeRex.PPC.SliderList
                     }
 
                     Brush B = new SolidBrush(TextColor);
-                    int c = (int)(extend.Height / oneLine.Height);
-                    int c1 = (int)(textRect.Height / oneLine.Height);
-                    if (c1 > c)
+                    int textLines = (int)(extend.Height / oneLine.Height);
+                    int rectLines = (int)(textRect.Height / oneLine.Height);
+                    if (rectLines > textLines)
                     {
-                        int diff = c1 - c;
+                        int diff = rectLines - textLines;
                         textRect.Y += (int)(diff * oneLine.Height / 2);
                         textRect.Height -= (int)(diff * oneLine.Height / 2);
                     }
